@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using System.Web;
 using System.Web.Caching;
-using System.Web.UI;
 
 namespace Wrappers.WebContext
 {

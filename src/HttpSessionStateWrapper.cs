@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
-using System.Security.Principal;
 using System.Web;
 using System.Web.SessionState;
 
